@@ -19,6 +19,6 @@ public class FortGameGUI : MonoBehaviour {
     void OnGUI()
     {
 
-        GUI.Label(new Rect(0.05f * w, 0.05f * h, 0.2f * w, 0.1f * h), "Enemies killed: " + GameSceneHandler.enemiesKilled);
+        GUI.Label(new Rect(0.05f * w, 0.05f * h, 0.2f * w, 0.1f * h), "Enemies killed: " + AppLevelData.Instance.Killed);
     }
 }

@@ -251,7 +251,7 @@ public class MainMenu : MonoBehaviour {
 				else
 				if (GUI.Button(new Rect(0.58f*w,0.44f*h,0.1f*w,0.14f*h),"",btnLock4)) {
 					
-					Debug.Log("level3Lock");
+					Debug.Log("level4Lock");
 				}
 				
 				int level5 = PlayerPrefs.GetInt ("level50");
@@ -302,7 +302,7 @@ public class MainMenu : MonoBehaviour {
 			else
 				if (GUI.Button(new Rect(0.52f*w,0.59f*h,0.1f*w,0.14f*h),"",btnLock7)) {
 				
-				Debug.Log("level6Lock");
+				Debug.Log("level7Lock");
 				}
 				
 			
