@@ -22,7 +22,6 @@ namespace UnityEngine
 			return aNull || bNull ? aNull && bNull : ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object o) { return o is Object other && this == other; }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
@@ -86,7 +85,7 @@ namespace UnityEngine
 		{
 			T c = new T { gameObject = this };
 			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-				if (f.FieldType.IsSerializable && f.FieldType.IsClass && f.GetValue(c) == null && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+				if (f.FieldType.IsDefined(typeof(SerializableAttribute), false) && f.GetValue(c) == null && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
 					f.SetValue(c, Activator.CreateInstance(f.FieldType));
 			components.Add(c);
 			return c;
@@ -119,7 +118,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }

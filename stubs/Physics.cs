@@ -34,9 +34,9 @@ namespace UnityEngine
 
 	public struct ContactPoint
 	{
-		public Collider thisCollider, otherCollider;
+		public Collider thisCollider;
 
-		public ContactPoint(Collider thisCollider, Collider otherCollider) { this.thisCollider = thisCollider; this.otherCollider = otherCollider; }
+		public ContactPoint(Collider thisCollider) { this.thisCollider = thisCollider; }
 	}
 
 	public class Collision
@@ -82,7 +82,7 @@ namespace UnityEngine
 
 	public class AnimationClip : Object { }
 
-	public enum WrapMode { Once, Loop }
+	public enum WrapMode { Loop }
 
 	public class AnimationState
 	{
