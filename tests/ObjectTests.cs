@@ -138,12 +138,12 @@ public class ObjectTests : EngineTest
 		EngineHost.Press(KeyCode.LeftArrow);
 		EngineHost.Frame();
 		Assert.True(third.activeSelf && !player.activeSelf);
-		Near(1.08f, third.transform.position.z, 0.001f);
+		Near(0.72f, third.transform.position.z, 0.001f);
 		EngineHost.Release(KeyCode.LeftArrow);
 		EngineHost.Press(KeyCode.RightArrow);
 		EngineHost.Frame();
 		Near(0.36f, third.transform.position.x, 0.01f);
-		Near(1.44f, third.transform.position.z, 0.01f);
+		Near(0.72f, third.transform.position.z, 0.01f);
 	}
 
 	static void Walk<T>(string post, string finish) where T : MonoBehaviour, new()

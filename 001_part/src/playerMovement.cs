@@ -17,10 +17,6 @@ public class playerMovement : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// Runs every frame, so Left doubles the step toward point1 and Right adds a point2 step to
-		// it.
-		translate(point1);
-		
 		if(Input.GetKey(KeyCode.LeftArrow))
 		{
 			Player.SetActive(false);
@@ -33,6 +29,8 @@ public class playerMovement : MonoBehaviour
 			thirdPerson.SetActive(true);
 			translate(point2);
 		}
+		else
+			translate(point1);
 	}
 	
 	void translate(Transform p)
