@@ -112,10 +112,8 @@ public class AI_Script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 fwd;
-		fwd = new Vector3(transform.forward.x, transform.forward.y, transform.forward.z) * 40;
+		Vector3 fwd = transform.forward * 40;
 		RaycastHit hit;
-		hit = new RaycastHit();
 		// The rays start 0.6 above each front wheel, reach 40 units, and only test layerMask (256,
 		// layer 8). path limits the toggle to once until the next waypoint resets it.
 		if (Physics.Raycast(new Vector3(frontLeftWheel.transform.position.x, frontLeftWheel.transform.position.y + 0.6f, frontLeftWheel.transform.position.z), fwd, out hit, 40, layerMask)
@@ -144,9 +142,7 @@ public class AI_Script : MonoBehaviour
 
 	public virtual void OnCollisionStay(Collision collision)
 	{
-		ContactPoint contact;
-		foreach (var contact_ in collision.contacts) {
-			contact = contact_;
+		foreach (ContactPoint contact in collision.contacts) {
 			if (contact.thisCollider.transform == frontLeftWheel)
 				hasWheelContact = true;
 			if (contact.thisCollider.transform == frontRightWheel)

@@ -35,7 +35,7 @@ public class Enemy4AI : MonoBehaviour {
             //gebruik localSpeed als snelheid langs de voorwaartse as van het model
             Vector3 left = model.TransformDirection(0, 0, localSpeed);
             //beweeg de rigidbody
-            GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x, GetComponent<Rigidbody>().position.y, GetComponent<Rigidbody>().position.z) + left * Time.deltaTime);
+            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + left * Time.deltaTime);
             //kijk naar de pijler waartegen moet worden aangevallen
             this.transform.LookAt(attackPosition.transform.position);
         }
