@@ -15,9 +15,9 @@ public class Layer1 : MonoBehaviour {
 	/// One-shot guards: a row spawns only while its counter is 1, then becomes 2 and is never
 	/// reset.
 	/// </summary>
-	private int counter3= 1;
-	private int counter33= 1;
-	private int counter333= 1;
+	private int firstRowCounter= 1;
+	private int secondRowCounter= 1;
+	private int thirdRowCounter= 1;
 	public bool secondLayer;
 	public bool thirdLayer;
 	public int farBottle;
@@ -40,7 +40,7 @@ public class Layer1 : MonoBehaviour {
 	}
 	void LaunchBottle () {
 		// The first row needs no flag and spawns on the first tick.
-		if(counter3==1){
+		if(firstRowCounter==1){
 			// Identity rotation ignores the prefab's own rotation. If an origin is unassigned, the
 			// exception ends this call before the counter increments, so earlier bottles in the
 			// row are spawned again next tick.
@@ -54,10 +54,10 @@ public class Layer1 : MonoBehaviour {
 			Instantiate(prefabs[Random.Range (0,11)], Origin8.transform.position, Quaternion.identity);
 			Instantiate(prefabs[Random.Range (0,11)], Origin9.transform.position, Quaternion.identity);
 			Instantiate(prefabs[Random.Range (0,11)], Origin10.transform.position, Quaternion.identity);
-			counter3 ++;
+			firstRowCounter ++;
 		}
 		// Depends only on secondLayer, so this row can spawn alongside or after the third.
-		if (secondLayer && counter33==1) {
+		if (secondLayer && secondRowCounter==1) {
 			Instantiate(prefabs[Random.Range (0,11)], Origin11.transform.position, Quaternion.identity);
 			Instantiate(prefabs[Random.Range (0,11)], Origin12.transform.position, Quaternion.identity);
 			Instantiate(prefabs[Random.Range (0,11)], Origin13.transform.position, Quaternion.identity);
@@ -68,7 +68,7 @@ public class Layer1 : MonoBehaviour {
 			Instantiate(prefabs[Random.Range (0,11)], Origin18.transform.position, Quaternion.identity);
 			Instantiate(prefabs[Random.Range (0,11)], Origin19.transform.position, Quaternion.identity);
 			Instantiate(prefabs[Random.Range (0,11)], Origin20.transform.position, Quaternion.identity);
-			counter33 ++;
+			secondRowCounter ++;
 		}
 		// Saved on every tick while the flag holds, not once; PlayerPrefs keeps it across
 		// sessions, and the only value ever written is 1.
@@ -76,7 +76,7 @@ public class Layer1 : MonoBehaviour {
 			farBottle =1;
 			PlayerPrefs.SetInt("farBottle",farBottle);
 			// Guarded separately, so the save above keeps repeating after this row has spawned.
-			if(counter333==1){
+			if(thirdRowCounter==1){
 				Instantiate(prefabs[Random.Range (0,11)], Origin21.transform.position, Quaternion.identity);
 				Instantiate(prefabs[Random.Range (0,11)], Origin22.transform.position, Quaternion.identity);
 				Instantiate(prefabs[Random.Range (0,11)], Origin23.transform.position, Quaternion.identity);
@@ -87,7 +87,7 @@ public class Layer1 : MonoBehaviour {
 				Instantiate(prefabs[Random.Range (0,11)], Origin28.transform.position, Quaternion.identity);
 				Instantiate(prefabs[Random.Range (0,11)], Origin29.transform.position, Quaternion.identity);
 				Instantiate(prefabs[Random.Range (0,11)], Origin30.transform.position, Quaternion.identity);
-				counter333 ++;
+				thirdRowCounter ++;
 			}
 		}
 	}
