@@ -23,7 +23,7 @@ public class Timer3 : MonoBehaviour
 	
 	int w;
 	int h;
-	int sound3;
+	int sound;
 	int startLevel;
 	
 	/// <summary>
@@ -31,7 +31,7 @@ public class Timer3 : MonoBehaviour
 	/// </summary>
 	float timeLeft = 210;
 	
-	GameObject[] goss;
+	GameObject[] deadBirds;
 	
 	bool GUIEnabled;
 	bool timeEnd;
@@ -57,12 +57,12 @@ public class Timer3 : MonoBehaviour
 		w = Screen.width;
 		h = Screen.height;
 		
-		sound3 = PlayerPrefs.GetInt("sound");
-		print(sound3);
+		sound = PlayerPrefs.GetInt("sound");
+		print(sound);
 		
 		// A stored "sound" of 1 mutes all audio; any other value, including unset (0), leaves it
 		// on.
-		if (sound3 == 1)
+		if (sound == 1)
 		{
 			AudioListener.pause = true;
 		}
@@ -74,7 +74,7 @@ public class Timer3 : MonoBehaviour
 	
 	void Update()
 	{
-		goss = GameObject.FindGameObjectsWithTag("DeadBird3");
+		deadBirds = GameObject.FindGameObjectsWithTag("DeadBird3");
 		
 		//Time
 		if(timeLeft >0)
@@ -83,7 +83,7 @@ public class Timer3 : MonoBehaviour
 		}
 		else if(timeLeft <0)
 		{
-			if(goss.Length < 30)
+			if(deadBirds.Length < 30)
 			{
 				Debug.Log("gameOver");
 				timeEnd = true;
