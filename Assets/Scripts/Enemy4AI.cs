@@ -33,9 +33,9 @@ public class Enemy4AI : MonoBehaviour {
         if (move) {
             //als de NPC moet bewegen (als deze niets aanvalt)
             //gebruik localSpeed als snelheid langs de voorwaartse as van het model
-            Vector3 left = model.TransformDirection(0, 0, localSpeed);
+            Vector3 velocity = model.TransformDirection(0, 0, localSpeed);
             //beweeg de rigidbody
-            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + left * Time.deltaTime);
+            GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position + velocity * Time.deltaTime);
             //kijk naar de pijler waartegen moet worden aangevallen
             this.transform.LookAt(attackPosition.transform.position);
         }
