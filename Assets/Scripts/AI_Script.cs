@@ -27,7 +27,7 @@ public class AI_Script : MonoBehaviour
 	private bool collion;
 	private float _originalRotX;
 	private float _originalRotZ;
-	private bool bol1;
+	private bool offRoute;
 	private bool reset;
 	private int path;
 	private int route = 1;
@@ -88,8 +88,8 @@ public class AI_Script : MonoBehaviour
 		// time is never assigned, so this is seconds since start minus 1.
 		timeCount = Time.time - time - 1;
 		var targetPosition = new Vector3();
-		// While bol1 is set, the target stays Vector3.zero, the world origin.
-		if (!bol1)
+		// While offRoute is set, the target stays Vector3.zero, the world origin.
+		if (!offRoute)
 		{
 			targetPosition = activeWayPoint.CalculateTargetPosition(transform.position);
 			route = 1;
@@ -119,19 +119,19 @@ public class AI_Script : MonoBehaviour
 		if (Physics.Raycast(new Vector3(frontLeftWheel.transform.position.x, frontLeftWheel.transform.position.y + 0.6f, frontLeftWheel.transform.position.z), fwd, out hit, 40, layerMask)
 			&& hit.collider.gameObject.name == "Body" && path == 0)
 		{
-			if (bol1)
-				bol1 = false;
+			if (offRoute)
+				offRoute = false;
 			else
-				bol1 = true;
+				offRoute = true;
 			path = 1;
 		}
 		if (Physics.Raycast(new Vector3(frontRightWheel.transform.position.x, frontRightWheel.transform.position.y + 0.6f, frontRightWheel.transform.position.z), fwd, out hit, 40, layerMask)
 			&& hit.collider.gameObject.name == "Body" && path == 0)
 		{
-			if (bol1)
-				bol1 = false;
+			if (offRoute)
+				offRoute = false;
 			else
-				bol1 = true;
+				offRoute = true;
 			path = 1;
 		}
 		// Below speed 4, a new ResetCar coroutine starts every frame. Each one waits 3 seconds on
