@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class startAppShow : MonoBehaviour 
 {
-	bool adshow = true;
+	bool adShow = true;
 	
 	void Awake () 
 	{
@@ -18,10 +18,10 @@ public class startAppShow : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(adshow)
+		if(adShow)
 		{
 			// Retries each frame until showAd reports success, then stops.
-			adshow = !StartApp.StartAppWrapper.showAd();
+			adShow = !StartApp.StartAppWrapper.showAd();
 			StartApp.StartAppWrapper.loadAd();
 		}
 	}
